@@ -1,0 +1,9 @@
+namespace Evmevan.DotTail.Properties {
+    
+    
+    internal sealed partial class Settings {
+        
+        public Settings() {
+        }
+    }
+}

@@ -19,6 +19,7 @@ namespace Evmevan.DotTail
         {
             Any,
             Debug,
+            Info,
             Warn,
             Error
         }
@@ -39,12 +40,17 @@ namespace Evmevan.DotTail
         }
 
         /// <summary>
-        /// For example, with Level set to Warn the test Warn (2) &lt;= Debug (1) is false, so debug
+        /// For example, with Level set to Warn the test Warn (3) &lt;= Debug (1) is false, so debug
         /// lines are dropped while warnings and errors are still written.
         /// </summary>
         public bool IsDebugEnabled
         {
             get { return Level <= Levels.Debug; }
+        }
+
+        public bool IsInfoEnabled
+        {
+            get { return Level <= Levels.Info; }
         }
 
         public bool IsWarnEnabled
@@ -70,6 +76,19 @@ namespace Evmevan.DotTail
             if (IsDebugEnabled)
             {
                 WriteLine(Levels.Debug, msg, ex);
+            }
+        }
+
+        public void Info(string msg)
+        {
+            Info(msg, null);
+        }
+
+        public void Info(string msg, Exception ex)
+        {
+            if (IsInfoEnabled)
+            {
+                WriteLine(Levels.Info, msg, ex);
             }
         }
 

@@ -16,7 +16,6 @@ namespace Evmevan.DotTail.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("True")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ApplicationSettings)]
         public bool UpgradeSettings {
             get {
                 return ((bool)(this["UpgradeSettings"]));
@@ -40,8 +39,7 @@ namespace Evmevan.DotTail.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("System.Drawing.Font, System.Drawing, Version=1.0.5000.0, Culture=neutral, Pu" +
-            "blicKeyToken=b03f5f7f11d50a3a")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Courier New, 9.75pt")]
         public global::System.Drawing.Font Font {
             get {
                 return ((global::System.Drawing.Font)(this["Font"]));
@@ -113,7 +111,6 @@ namespace Evmevan.DotTail.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
         public Evmevan.DotTail.WinFormState FormState {
             get {
                 return ((Evmevan.DotTail.WinFormState)(this["FormState"]));
@@ -125,7 +122,6 @@ namespace Evmevan.DotTail.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
         public Evmevan.DotTail.Util.HilightersCollection Hilighters {
             get {
                 return ((Evmevan.DotTail.Util.HilightersCollection)(this["Hilighters"]));

@@ -17,6 +17,7 @@ namespace Evmevan.DotTail {
         private long m_intLastFileSize = 0;
 
         private string m_strFindText = "";
+        private RichTextBoxFinds m_rtfFindOptions = RichTextBoxFinds.None;
         private int m_intLastFindIndex = 0;
         
         public TailFileView() {
@@ -111,9 +112,14 @@ namespace Evmevan.DotTail {
         }
 
         public void FindText() {
-            DialogResult drsp = InputBox.Show("Find", "Please enter text to search for:", ref m_strFindText);
-            if ((drsp == DialogResult.OK) && (m_strFindText != "")) {
-                Find(0);
+            using (SearchForm dlg = new SearchForm()) {
+                dlg.SearchString = m_strFindText;
+                DialogResult drsp = dlg.ShowDialog(this);
+                if ((drsp == DialogResult.OK) && (dlg.SearchString != "")) {
+                    m_strFindText = dlg.SearchString;
+                    m_rtfFindOptions = dlg.FindOptions;
+                    Find(0);
+                }
             }
         }
 
@@ -185,14 +191,13 @@ namespace Evmevan.DotTail {
         private void Find(int start) {
             try {
                 if (m_strFindText != "") {
-                    int intFindIndex = rtxFileContents.Find(m_strFindText, start, RichTextBoxFinds.None);
+                    int intFindIndex = rtxFileContents.Find(m_strFindText, start, m_rtfFindOptions);
 
                     if (intFindIndex > -1) {
                         m_intLastFindIndex = intFindIndex;
                         rtxFileContents.SelectionStart = intFindIndex;
                         rtxFileContents.SelectionLength = m_strFindText.Length;
                         rtxFileContents.SelectionBackColor = Color.LightBlue;
-                        rtxFileContents.SelectionStart = rtxFileContents.Text.Length;
                         rtxFileContents.ScrollToCaret();
                     } else {
                         if (start > 0) {
@@ -489,11 +494,19 @@ namespace Evmevan.DotTail {
         }
 
         private void btnFindNext_Click(object sender, EventArgs e) {
-            FindNext();
+            FindBarText();
+        }
+        private void FindBarText() {
+            if (txtFind.Text != m_strFindText) {
+                m_strFindText = txtFind.Text;
+                Find(0);
+            } else {
+                FindNext();
+            }
         }
         private void txtFind_KeyPress(object sender, KeyPressEventArgs e) {
             if (e.KeyChar == '\r') {
-                FindNext();
+                FindBarText();
                 e.Handled = true;
             }
         }

@@ -16,6 +16,17 @@ namespace Evmevan.DotTail
     [XmlRoot("hilighter")]
     public class Hilighter
     {
+        /// <summary>
+        /// A new rule starts enabled and applied to existing text, and leaves both colours unchanged.
+        /// </summary>
+        public Hilighter()
+        {
+            Enabled = true;
+            ApplyToExisting = true;
+            TextColor = Color.Transparent;
+            BackColor = Color.Transparent;
+        }
+
         public string Name { get; set; }
 
         public string Expression { get; set; }
@@ -31,6 +42,10 @@ namespace Evmevan.DotTail
         public ExpressionTypes ExpressionType { get; set; }
 
         public HilightTypes HilightType { get; set; }
+
+        public bool Enabled { get; set; }
+
+        public bool ApplyToExisting { get; set; }
 
         /// <summary>
         /// The colour is written as its known-colour name and rebuilt with Color.FromName on load,
@@ -84,6 +99,20 @@ namespace Evmevan.DotTail
                     ApplyMatchHilight(rtb, line, i);
                 }
             }
+        }
+
+        /// <summary>
+        /// Finds the first match in text at or after start, or null when there is none.
+        /// </summary>
+        public HilighterMatch GetNextMatch(string text, int start)
+        {
+            if (ExpressionType == ExpressionTypes.Text)
+            {
+                int ix = text.IndexOf(Expression, start, IgnoreCase ? StringComparison.InvariantCultureIgnoreCase : StringComparison.CurrentCulture);
+                return ix < 0 ? null : new HilighterMatch(ix, Expression.Length);
+            }
+            Match m = new Regex(Expression, IgnoreCase ? RegexOptions.IgnoreCase : RegexOptions.None).Match(text, start);
+            return m.Success ? new HilighterMatch(m.Index, m.Length) : null;
         }
 
         void ApplyLineHilight(RichTextBox rtb, string line, int lineNumber)
@@ -143,7 +172,8 @@ namespace Evmevan.DotTail
             }
             // Each search resumes after the end of the previous match, so matches never overlap:
             // "aa" in "aaaa" paints positions 0 and 2.
-            for (int ix = line.IndexOf(Expression); ix >= 0; ix = line.IndexOf(Expression, ix + Expression.Length))
+            StringComparison comparison = IgnoreCase ? StringComparison.InvariantCultureIgnoreCase : StringComparison.CurrentCulture;
+            for (int ix = line.IndexOf(Expression, comparison); ix >= 0; ix = line.IndexOf(Expression, ix + Expression.Length, comparison))
             {
                 rtb.SelectionStart = rtb.GetFirstCharIndexFromLine(lineNumber) + ix;
                 rtb.SelectionLength = Expression.Length;
@@ -153,7 +183,7 @@ namespace Evmevan.DotTail
 
         void ApplyMatchRegExHilight(RichTextBox rtb, string line, int lineNumber)
         {
-            MatchCollection matches = Regex.Matches(line, Expression);
+            MatchCollection matches = Regex.Matches(line, Expression, IgnoreCase ? RegexOptions.IgnoreCase : RegexOptions.None);
             foreach (Match m in matches)
             {
                 // Match indexes are relative to the line, so the line's first character index is

@@ -133,30 +133,20 @@ namespace Evmevan.DotTail {
 
         public void AddHilighter(Hilighter h) {
             if (h.ApplyToExisting || m_fsWatcher == null) {
-                foreach (HilighterMatch hm in h.GetMatches(rtxFileContents.Text)) {
-                    HilightText(hm);
-                }
+                HilightText(h, 0);
             }
         }
 
         public void RemoveHilighter(Hilighter h) {
-            string strRegExPattern = "";
-            if (h.MatchCase) {
-                strRegExPattern = h.SearchText;
-            } else {
-                strRegExPattern = "[" + h.SearchText.ToUpper() + h.SearchText.ToLower() + "]";
-            }
-            MatchCollection mcc = Regex.Matches(rtxFileContents.Text, strRegExPattern, h.GetRegexOptions());
-            foreach (Match m in mcc) {
-                int intCurPos = rtxFileContents.SelectionStart;
-                int intCurLen = rtxFileContents.SelectionLength;
-
-                rtxFileContents.Select(m.Index, m.Length);
-                rtxFileContents.SelectionBackColor = rtxFileContents.BackColor;
-
-                rtxFileContents.SelectionStart = intCurPos;
-                rtxFileContents.SelectionLength = intCurLen;
-            }
+            // paints what the rule coloured in the view's own colours
+            Hilighter hClear = new Hilighter();
+            hClear.Expression = h.Expression;
+            hClear.IgnoreCase = h.IgnoreCase;
+            hClear.ExpressionType = h.ExpressionType;
+            hClear.HilightType = h.HilightType;
+            hClear.TextColor = rtxFileContents.ForeColor;
+            hClear.BackColor = rtxFileContents.BackColor;
+            HilightText(hClear, 0);
         }
 
         public void HilighterChanged(Hilighter h) {
@@ -172,7 +162,7 @@ namespace Evmevan.DotTail {
                 HilighterMatch hm = h.GetNextMatch(rtxFileContents.Text, 0);
                 if (hm != null) {
                     rtxFileContents.Select(hm.Index, hm.Length);
-                    if (rtxFileContents.SelectionBackColor == h.BackColor) {
+                    if (h.TextColor != Color.Transparent ? rtxFileContents.SelectionColor.ToArgb() == h.TextColor.ToArgb() : rtxFileContents.SelectionBackColor.ToArgb() == h.BackColor.ToArgb()) {
                         return true;
                     } else {
                         return false;
@@ -355,16 +345,15 @@ namespace Evmevan.DotTail {
                             rtxFileContents.Text = "";
                         }
                         
+                        int intStartLine = rtxFileContents.GetLineFromCharIndex(rtxFileContents.TextLength);
                         if (charFileChars != null) {
                             rtxFileContents.AppendText(new string(charFileChars));
                         }
 
-                        // hilight text
+                        // hilight the lines added
                         foreach (Hilighter h in Properties.Settings.Default.Hilighters.Values) {
                             if (h.Enabled) {
-                                foreach (HilighterMatch hm in h.GetMatches(rtxFileContents.Text, m_intLastFileSize)) {
-                                    HilightText(hm);
-                                }
+                                HilightText(h, intStartLine);
                             }
                         }
 
@@ -381,12 +370,10 @@ namespace Evmevan.DotTail {
                 CloseWatcher();
             }
         }
-        private void HilightText(HilighterMatch hm) {
+        private void HilightText(Hilighter h, int startLine) {
             int intCurPos = rtxFileContents.SelectionStart;
             int intCurLen = rtxFileContents.SelectionLength;
-            rtxFileContents.Select(hm.Index, hm.Length);
-            rtxFileContents.SelectionBackColor = hm.Owner.BackColor;
-            rtxFileContents.SelectionColor = hm.Owner.ForeColor;
+            h.Apply(rtxFileContents, startLine);
             rtxFileContents.SelectionStart = intCurPos;
             rtxFileContents.SelectionLength = intCurLen;
         }

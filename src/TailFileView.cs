@@ -215,7 +215,7 @@ namespace Evmevan.DotTail {
                     FileCallback callBack = new FileCallback(FileChanged);
                     rtxFileContents.Invoke(callBack, fileName);
                 } else {
-                    ReadText(true);
+                    ReadText(false);
                     if (ScrollOnChange) {
                         ScrollToBottom();
                     }
@@ -319,6 +319,7 @@ namespace Evmevan.DotTail {
                     try {
                         if (m_intLastFileSize > m_csFileStream.Length) {
                             m_intLastFileSize = 0;
+                            clear = true;
                         }
 
                         long lgFullFileSize = m_csFileStream.Length;

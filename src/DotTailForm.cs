@@ -290,15 +290,15 @@ namespace Evmevan.DotTail {
             FileInfo finfo = new FileInfo(fileName);
             TabPage newpage = new TabPage(finfo.Name);
             newpage.ToolTipText = fileName;
-            tabsFileViews.Controls.Add(newpage);
 
             TailFileView tfv = new TailFileView();
             tfv.Dock = DockStyle.Fill;
-            tfv.FilePath = fileName;
 
             newpage.Controls.Add(tfv);
+            tabsFileViews.Controls.Add(newpage);
 
             tabsFileViews.SelectedTab = newpage;
+            tfv.FilePath = fileName;
 
             // view-specific, so set here rather than file-menu opening
             EnableViewMenuItems(true);

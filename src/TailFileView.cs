@@ -26,7 +26,7 @@ namespace Evmevan.DotTail {
             SetSettings();
 
             rtxFileContents.KeyDown += new KeyEventHandler(rtxFileContents_KeyDown);
-            rtxFileContents.MouseUp += new MouseEventHandler(rtxFileContents_MouseUp);
+            rtxFileContents.MouseDown += new MouseEventHandler(rtxFileContents_MouseDown);
         }
 
         protected override void Dispose(bool disposing) {
@@ -386,7 +386,7 @@ namespace Evmevan.DotTail {
             }
         }
 
-        private void rtxFileContents_MouseUp(object sender, MouseEventArgs e) {
+        private void rtxFileContents_MouseDown(object sender, MouseEventArgs e) {
             if (e.Button == System.Windows.Forms.MouseButtons.Right) {
                 int index = rtxFileContents.GetCharIndexFromPosition(e.Location);
                 rtxFileContents.SelectionStart = index;

@@ -7,11 +7,11 @@ namespace Evmevan.DotTail.Properties {
             this.SettingsSaving += this.SettingsSavingEventHandler;
         }
 
-        // Mono saves a setting that still holds its default as an empty value, which reads back as
-        // another value (an empty colour), so such a setting is saved as its default's text.
+        // Mono saves a setting that holds its default, or was never read, as an empty value, which
+        // reads back as another value (an empty colour), so such a setting is saved as its default's text.
         private void SettingsSavingEventHandler(object sender, System.ComponentModel.CancelEventArgs e) {
             foreach (global::System.Configuration.SettingsPropertyValue value in this.PropertyValues) {
-                if (value.UsingDefaultValue) {
+                if (string.IsNullOrEmpty(value.SerializedValue as string)) {
                     value.SerializedValue = value.Property.DefaultValue;
                 }
             }

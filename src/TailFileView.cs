@@ -388,9 +388,6 @@ namespace Evmevan.DotTail {
 
         private void rtxFileContents_MouseDown(object sender, MouseEventArgs e) {
             if (e.Button == System.Windows.Forms.MouseButtons.Right) {
-                int index = rtxFileContents.GetCharIndexFromPosition(e.Location);
-                rtxFileContents.SelectionStart = index;
-                rtxFileContents.SelectionLength = 0;
                 ContextMenu cm = new ContextMenu();
                 cm.MenuItems.Add(new MenuItem("Copy", new EventHandler(OnEditCopyClick), Shortcut.CtrlC));
                 cm.MenuItems.Add(new MenuItem("-"));

@@ -176,11 +176,15 @@ namespace Evmevan.DotTail.Tests
             using (DotTailForm form = FormWithRule(out text))
             {
                 TailFileView view = Gui.View(form);
+                text.Select(3, 4);
                 Gui.Call(view, "rtxFileContents_MouseDown", text, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
 
                 Menu.MenuItemCollection items = text.ContextMenu.MenuItems;
                 Assert.Equal(new[] { "Copy", "-", "errors", "-", "Find", "Find Next", "-", "Pause", "Auto Scroll", "Word Wrap", "-", "Font", "Background Color", "Foreground Color" },
                     items.Cast<MenuItem>().Select(mi => mi.Text).ToArray());
+                Clipboard.Clear();
+                items[0].PerformClick();
+                Assert.Equal("line", Clipboard.GetText());
                 items[2].PerformClick();
                 Assert.Equal(text.ForeColor, ColorAt(text, Log.IndexOf("ERROR"), 5));
                 items[7].PerformClick();

@@ -43,7 +43,9 @@ namespace Evmevan.DotTail {
             }
             set {
                 if (m_strFilePath != value) {
+                    Close();
                     m_strFilePath = value;
+                    m_intLastFileSize = 0;
                     OpenFile();
                 }
             }
@@ -248,7 +250,7 @@ namespace Evmevan.DotTail {
                         DotTailForm.AppLog.Info("Opening file " + m_strFilePath);
                     }
                     m_csFileStream = new FileStream(m_strFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                    ReadText(false);
+                    ReadText(true);
                 } catch (Exception e) {
                     MessageBox.Show(rtxFileContents.Parent.FindForm(), e.Message);
                 }
@@ -388,6 +390,9 @@ namespace Evmevan.DotTail {
 
         private void rtxFileContents_MouseDown(object sender, MouseEventArgs e) {
             if (e.Button == System.Windows.Forms.MouseButtons.Right) {
+                if (rtxFileContents.ContextMenu != null) {
+                    rtxFileContents.ContextMenu.Dispose();
+                }
                 ContextMenu cm = new ContextMenu();
                 cm.MenuItems.Add(new MenuItem("Copy", new EventHandler(OnEditCopyClick), Shortcut.CtrlC));
                 cm.MenuItems.Add(new MenuItem("-"));
@@ -508,7 +513,7 @@ namespace Evmevan.DotTail {
             if (m_csFileStream != null) {
                 if (m_csFileStream.Length != m_intLastFileSize) {
                     tmrReadText.Enabled = false;
-                    ReadText(true);
+                    ReadText(false);
                     if (ScrollOnChange) {
                         ScrollToBottom();
                     }

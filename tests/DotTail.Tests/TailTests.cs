@@ -21,6 +21,13 @@ namespace Evmevan.DotTail.Tests
                 File.WriteAllText(path, "");
                 File.AppendAllText(path, "four\n");
                 Assert.True(Gui.WaitFor(() => text.Text == "four\n"), text.Text);
+
+                string other = Gui.TempFile("other\n");
+                Gui.View(form).FilePath = other;
+                Assert.Equal("other\n", text.Text);
+                File.AppendAllText(path, "old\n");
+                File.AppendAllText(other, "new\n");
+                Assert.True(Gui.WaitFor(() => text.Text == "other\nnew\n"), text.Text);
             }
         }
 

@@ -252,7 +252,6 @@ namespace Evmevan.DotTail {
 
         private void AddFileToRecentFilesMenu(string fileName) {
             bool foundNew = true;
-            int i = 0;
             foreach (ToolStripItem mi in miFileRecentFiles.DropDownItems) {
                 if (mi.Text == fileName) {
                     if (foundNew) {
@@ -263,7 +262,6 @@ namespace Evmevan.DotTail {
                     }
                 }
                 foundNew = false;
-                i++;
             }
             ToolStripMenuItem rcmi = new ToolStripMenuItem(fileName);
             rcmi.Click += new EventHandler(miFile_RecentFilesItem_Click);
@@ -337,7 +335,7 @@ namespace Evmevan.DotTail {
 
                 foreach (ToolStripItem mi in miHilighters.DropDownItems) {
                     if (mi.Tag is Hilighter) {
-                        if (mi.Tag == (object)h) {
+                        if (mi.Tag == h) {
                             if (AppLog.IsDebugEnabled) {
                                 AppLog.Debug("Removing hilighter menu item: " + mi.Text);
                             }

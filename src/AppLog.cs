@@ -144,7 +144,7 @@ namespace Evmevan.DotTail
                 }
                 using (StreamWriter sw = File.AppendText(_fileName))
                 {
-                    sw.WriteLine("[" + System.DateTime.Now.ToString() + "] " + level + " - " + msg);
+                    sw.WriteLine("[" + DateTime.Now.ToString() + "] " + level + " - " + msg);
                 }
             }
             catch (Exception ex2)

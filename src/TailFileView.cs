@@ -310,8 +310,8 @@ namespace Evmevan.DotTail {
                 DotTailForm.AppLog.Debug("Reading file: " + m_strFilePath);
             }
 
-            long posZero = 0;	// empty longs for setting/resetting stream position
-            int intFileSize;	// file size in int instead of long
+            long lgReadStart = 0;	// stream position the read starts at
+            int intBytesToRead;	// bytes to read in int instead of long
 
             try {
                 if (m_csFileStream == null) {
@@ -326,32 +326,28 @@ namespace Evmevan.DotTail {
 
                         long lgFullFileSize = m_csFileStream.Length;
                         long lgBytesToRead = lgFullFileSize - m_intLastFileSize;
-                        intFileSize = (int)lgBytesToRead;
+                        intBytesToRead = (int)lgBytesToRead;
 
                         byte [] bteFileBytes;
 
-                        if ((m_intLastFileSize == 0) && (intFileSize > INITIAL_READ)) {
+                        if ((m_intLastFileSize == 0) && (intBytesToRead > INITIAL_READ)) {
                             bteFileBytes = new byte[INITIAL_READ];
                             m_intLastFileSize = lgFullFileSize - INITIAL_READ;
                         } else {
-                            bteFileBytes = new byte[intFileSize];
+                            bteFileBytes = new byte[intBytesToRead];
                         }
 
-                        posZero = m_intLastFileSize;
+                        lgReadStart = m_intLastFileSize;
 
-                        m_csFileStream.Seek(posZero, SeekOrigin.Begin);
+                        m_csFileStream.Seek(lgReadStart, SeekOrigin.Begin);
                         m_csFileStream.Read(bteFileBytes, 0, bteFileBytes.Length);
 
-                        char[] charFileChars = UTF8Encoding.UTF8.GetString(bteFileBytes).ToCharArray();
-                        
                         if (clear) {
                             rtxFileContents.Text = "";
                         }
                         
                         int intStartLine = rtxFileContents.GetLineFromCharIndex(rtxFileContents.TextLength);
-                        if (charFileChars != null) {
-                            rtxFileContents.AppendText(new string(charFileChars));
-                        }
+                        rtxFileContents.AppendText(UTF8Encoding.UTF8.GetString(bteFileBytes));
 
                         // hilight the lines added
                         foreach (Hilighter h in Properties.Settings.Default.Hilighters.Values) {
@@ -360,7 +356,7 @@ namespace Evmevan.DotTail {
                             }
                         }
 
-                        m_intLastFileSize = posZero+bteFileBytes.Length;
+                        m_intLastFileSize = lgReadStart+bteFileBytes.Length;
                     } finally {
                         if (m_csFileStream != null) {
                             m_csFileStream.Seek(m_intLastFileSize, SeekOrigin.Begin);
@@ -382,7 +378,7 @@ namespace Evmevan.DotTail {
         }
 
         private void rtxFileContents_KeyDown(object sender, KeyEventArgs e) {
-            if ((e.Control && (e.KeyCode == Keys.C))) {
+            if (e.Control && e.KeyCode == Keys.C) {
                 CopyText();
                 e.SuppressKeyPress = true;
             }
